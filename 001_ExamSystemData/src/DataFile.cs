@@ -381,7 +381,7 @@ namespace ExamSystem.Data
                     bResult = true;
                     foreach (var op in topic.OptionList)
                     {
-                        if (op.SelectValue == bool.Parse(op.FillCorrectValue))
+                        if (op.SelectValue == op.CorrectValue)
                             continue;
                         else
                         {
