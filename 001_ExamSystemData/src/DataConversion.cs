@@ -1,4 +1,4 @@
-using ExamSystem.Controler.SystemConfig;
+using static ExamSystem.Controler.SystemConfig;
 using ExamSystem.Data.Entity;
 using ExamSystem.Entity.CommandClass;
 using ExamSystem.Entity.ExamClass;
