@@ -225,6 +225,7 @@ namespace ExamSystem.UI
                         LoadThis();
                         Login();
                         ShowNotice();
+                        ShowGuide();
                         try
                         {
                             DataConversion.GetCommand61AndExaminee();
