@@ -98,16 +98,15 @@ namespace ExamSystem.Data
             System.Diagnostics.Process[] pList = System.Diagnostics.Process.GetProcesses();
             foreach (System.Diagnostics.Process Item in pList)
             {
-                if (Item.ProcessName.ToLower() == ProcessName.ToLower())
+                try
                 {
-                    try
+                    if (Item.ProcessName.ToLower() == ProcessName.ToLower())
                     {
                         isok = true;
                         Item.Kill();
-
                     }
-                    catch (System.Exception) { }
                 }
+                catch (System.Exception) { }
             }
             return isok;
         }

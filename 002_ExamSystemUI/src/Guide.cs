@@ -41,7 +41,7 @@ namespace ExamSystem.UI
                 btnNext.Enabled = false;
             }
             string path = System.AppDomain.CurrentDomain.BaseDirectory
-                       + string.Format(@"Guides\{0}.png", index);
+                       + string.Format(@"Guides{0}{1}.png", System.IO.Path.DirectorySeparatorChar, index);
             System.Drawing.Image img = System.Drawing.Image.FromFile(path);
             this.BackgroundImage = img;
         }
