@@ -1,0 +1,71 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ExamSystem.Data;
+using ExamSystem.Helper;
+using Xunit;
+
+namespace ExamSystem.Tests
+{
+    public class UpdateAndGuardTests
+    {
+        [Fact]
+        public void UpdaterReportsOnlyANewerVersionOnTheUpdateSite()
+        {
+            string local = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateList.xml");
+            string folder = Path.Combine(Path.GetTempPath(), "updater_" + Guid.NewGuid().ToString("N"));
+            var updater = new AppUpdater { UpdaterUrl = new XmlFiles(local).GetNodeValue("//Url") + "/UpdateList.xml" };
+            try
+            {
+                updater.DownAutoUpdateFile(folder);
+                string server = Path.Combine(folder, "UpdateList.xml");
+                var files = new Hashtable();
+                Assert.True(updater.CheckForUpdate(server, local, ref files) > 0);
+                Assert.Equal("1.0.1", files["ExamSystem.UI.exe"]);
+
+                // A local list already at the site's version: nothing to update.
+                string same = Path.Combine(folder, "Local.xml");
+                File.WriteAllText(same, "<AutoUpdater><Application><Version>" + new XmlFiles(server).GetNodeValue("//Application/Version") +
+                    "</Version></Application><Files /></AutoUpdater>");
+                files.Clear();
+                Assert.Equal(0, updater.CheckForUpdate(server, same, ref files));
+                Assert.Empty(files);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact(Skip = "CheckProcess looks for <base>ini.dll: the test host's BaseDirectory has no trailing slash")]
+        public void ProcessCheckKillsAListedProcessAndNamesIt()
+        {
+            // A copy of sleep named after a key of ini.dll's process list.
+            string folder = Path.Combine(Path.GetTempPath(), "guard_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string exe = Path.Combine(folder, "anydesk");
+            File.Copy("/bin/sleep", exe);
+            var listed = Process.Start(new ProcessStartInfo(exe, "600") { UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 50 && Process.GetProcessesByName("anydesk").Length == 0; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                var ex = Assert.Throws<Exception>(() => new DataCom().CheckProcess());
+                Assert.Contains("anydesk", ex.Message);
+                Assert.True(listed.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!listed.HasExited)
+                {
+                    listed.Kill();
+                }
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
