@@ -80,7 +80,7 @@ namespace ExamSystem.Tests
             DataBaseConfig.CurExamPaper = paper;
             var score = DataFile.GetExamScoreFromPaper(paper, examinee, "3");
             var stats = DataFile.GetStatisticFromExamScore(score);
-            string font = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "msyh.ttf");
+            string font = AppDomain.CurrentDomain.BaseDirectory + "msyh.ttf";
             string client = Path.Combine(Path.GetTempPath(), "client_report.pdf");
             string server = Path.Combine(Path.GetTempPath(), "server_report.pdf");
 

@@ -109,13 +109,6 @@ namespace ExamSystem.Tests
         [Fact]
         public void GuideStopsAtTheFirstAndLastPage()
         {
-            // The pages are read from BaseDirectory + "Guides"; the test host's base folder has no trailing slash.
-            string pages = AppDomain.CurrentDomain.BaseDirectory + "Guides";
-            Directory.CreateDirectory(pages);
-            foreach (var page in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Guides")))
-            {
-                File.Copy(page, Path.Combine(pages, Path.GetFileName(page)), true);
-            }
             using (var form = Open(new Guide()))
             {
                 Assert.Equal("下一步", Text(form, "btnNext"));

@@ -39,7 +39,7 @@ namespace ExamSystem.Tests
             }
         }
 
-        [Fact(Skip = "CheckProcess looks for <base>ini.dll: the test host's BaseDirectory has no trailing slash")]
+        [Fact]
         public void ProcessCheckKillsAListedProcessAndNamesIt()
         {
             // A copy of sleep named after a key of ini.dll's process list.
