@@ -18,6 +18,7 @@ namespace ExamSystem.UI
         {
             InitializeComponent();
             Text = SystemConstant.JiSuanQi;
+            Shown += (sender, e) => Activate();
         }
 
         private void btnKey_Click(object sender, EventArgs e)
