@@ -13,7 +13,7 @@ namespace ExamSystem.Helper
         /// <summary>
         /// DES 密钥与向量（8字节）
         /// </summary>
-        private const string DesKey = "ExSys@26";
+        private static readonly byte[] DesKey = Encoding.UTF8.GetBytes("ExSys@26");
 
         /// <summary>
         /// AES加密
@@ -46,9 +46,8 @@ namespace ExamSystem.Helper
         {
             using (DES des = DES.Create())
             {
-                byte[] key = Encoding.UTF8.GetBytes(DesKey);
                 byte[] data = Encoding.UTF8.GetBytes(text);
-                return Convert.ToBase64String(des.CreateEncryptor(key, key).TransformFinalBlock(data, 0, data.Length));
+                return Convert.ToBase64String(des.CreateEncryptor(DesKey, DesKey).TransformFinalBlock(data, 0, data.Length));
             }
         }
 
@@ -62,9 +61,8 @@ namespace ExamSystem.Helper
             {
                 using (DES des = DES.Create())
                 {
-                    byte[] key = Encoding.UTF8.GetBytes(DesKey);
                     byte[] data = Convert.FromBase64String(json);
-                    json = Encoding.UTF8.GetString(des.CreateDecryptor(key, key).TransformFinalBlock(data, 0, data.Length));
+                    json = Encoding.UTF8.GetString(des.CreateDecryptor(DesKey, DesKey).TransformFinalBlock(data, 0, data.Length));
                 }
             }
             return JsonConvert.DeserializeObject<T>(json);
