@@ -30,6 +30,7 @@ namespace ExamSystem.Tests
                 form.Show();
                 ((RadioButton)form.Controls.Find(pick.OptionID, true).Single()).Checked = true;
                 ((Button)form.Controls.Find("btnNextTopic", true).Single()).PerformClick();
+                ScreenTests.StopClocks(form);
             }
 
             Assert.Equal((pick.OptionOrder - 1).ToString(), ServerTests.Kept("101").Single(o => o.QuestionID == first.TitleID).Choice);

@@ -53,6 +53,14 @@ namespace ExamSystem.Tests
             ((Button)form.Controls.Find(name, true).Single()).PerformClick();
         }
 
+        /// <summary>The exam window only ends with the process: its clock and its check timer are stopped by hand.</summary>
+        internal static void StopClocks(ExamForm form)
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((System.Threading.Timer)typeof(ExamForm).GetField("_timer", flags).GetValue(form)).Dispose();
+            ((Timer)typeof(ExamForm).GetField("timer2", flags).GetValue(form)).Stop();
+        }
+
         /// <summary>Runs the action while a timer closes each form it opens (a modal message box); returns them.</summary>
         private static List<Form> ClosingBoxes(Action action)
         {
@@ -206,10 +214,7 @@ namespace ExamSystem.Tests
                 Assert.Equal(" 1  /  8 ", Text(form, "labShowTopicInfo"));
                 Assert.Equal("题目1", Text(form, "txtTopicContext"));
                 Assert.Equal(2, form.Controls.Find("panControls", true).Single().Controls.OfType<RadioButton>().Count());
-                // The exam window only ends with the process: stop its clock and its check timer.
-                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                ((System.Threading.Timer)typeof(ExamForm).GetField("_timer", flags).GetValue(form)).Dispose();
-                ((Timer)typeof(ExamForm).GetField("timer2", flags).GetValue(form)).Stop();
+                StopClocks(form);
             }
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "Data", "101_SCREEN01_*"))
             {
