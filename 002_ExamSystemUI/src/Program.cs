@@ -15,7 +15,7 @@ namespace ExamSystem.UI
 
     /// <summary>
     /// Startup order is fixed: process and service checks, optional self-update, login, rules,
-    /// paper choice, paper load, then the exam form. Any failing step ends the process through
+    /// guide, paper choice, paper load, then the exam form. Any failing step ends the process through
     /// ExitThis.
     /// </summary>
     public static class Program

@@ -28,7 +28,7 @@ namespace ExamSystem.UI
                 DataConversion.InitDate(number);
                 if (!DataConversion.CheckLogin(number))
                 {
-                    MessageBox.Show("身份证号验证未通过，请核对后重新输入");
+                    MessageBox.Show(SystemConstant.ShengFenZhengHaoYanZhengWeiTongGuo);
                     return;
                 }
             }

@@ -94,6 +94,7 @@ namespace ExamSystem.Helper.Constant
         public const string ShangYiTi = "上一题";
         public const string SheBeiBuNengZhengChangShiYong = "设备不能正常使用";
         public const string ShengFenZhengHao = "身份证号";
+        public const string ShengFenZhengHaoYanZhengWeiTongGuo = "身份证号验证未通过，请核对后重新输入";
         public const string ShengYuKaoShiShiJian = "剩余考试时间";
         public const string ShiFouQueRenTiJiaoDangQianShiJuan = "是否确认提交当前试卷？";
         public const string ShiFouTuiChuBenCiDengLu = "是否退出本次登录？";
