@@ -16,7 +16,7 @@ namespace ExamSystem.Tests
             // Set up as Program.LoadData does, for exam 101 against the stub server; debug mode keeps
             // the keyboard hook off.
             SystemConfig.ObjectSystemConfigEntity.IsDebug = true;
-            DataConversion.InitDate("110101199001011234");
+            DataConversion.InitDate(ServerTests.Examinee1);
             DataConversion.GetCommand61AndExaminee();
             DataBaseConfig.ChoosedExamTempId = "101";
             DataConversion.GetExamTemp("101");
@@ -29,7 +29,7 @@ namespace ExamSystem.Tests
             {
                 form.Show();
                 ((RadioButton)form.Controls.Find(pick.OptionID, true).Single()).Checked = true;
-                ((Button)form.Controls.Find("btnNextTopic", true).Single()).PerformClick();
+                ScreenTests.Click(form, "btnNextTopic");
                 ScreenTests.StopClocks(form);
             }
 

@@ -48,7 +48,7 @@ namespace ExamSystem.Tests
             return form.Controls.Find(name, true).Single().Text;
         }
 
-        private static void Click(Form form, string name)
+        internal static void Click(Form form, string name)
         {
             ((Button)form.Controls.Find(name, true).Single()).PerformClick();
         }

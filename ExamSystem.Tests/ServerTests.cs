@@ -21,7 +21,7 @@ namespace ExamSystem.Tests
     /// </summary>
     public class ServerTests
     {
-        private const string Examinee1 = "110101199001011234";
+        internal const string Examinee1 = "110101199001011234";
         private const string Examinee2 = "110101199202022345";
 
         internal static List<Option> Kept(string examID)
