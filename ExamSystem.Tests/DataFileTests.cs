@@ -62,7 +62,11 @@ namespace ExamSystem.Tests
             var paper = Sample.Paper();
             Sample.AnswerAll(paper);
             paper.TopicList[3].OptionList[0].FillInValue = "input";
+            // Questions without a knowledge point are counted together.
+            paper.TopicList[6].KnowledgePoint = null;
+            paper.TopicList[7].KnowledgePoint = null;
             var stats = DataFile.GetStatisticFromExamScore(DataFile.GetExamScoreFromPaper(paper, Sample.Examinee(), "3"));
+            Assert.Equal(2, stats.Single(s => s.KnowledgePoint == null).TotalNum);
             var syntax = stats.Single(s => s.KnowledgePoint == "语法");
             Assert.Equal(3, syntax.TotalNum);
             Assert.Equal(1, syntax.CorrectNum);
@@ -88,7 +92,12 @@ namespace ExamSystem.Tests
             Assert.True(DataFile.ServerExportScoreToPDF(server, "考试报告", font, "", score, examinee, stats, paper));
             Assert.Contains("110101199001011234", PdfText(client));
             Assert.Contains("张三", PdfText(server));
-            Assert.False(DataFile.ClientExportScoreToPDF(client, "考试报告", font + ".missing", "", score, examinee, stats));
+            // Without the font no report file is begun.
+            string none = Path.Combine(Path.GetTempPath(), "no_font_report.pdf");
+            File.Delete(none);
+            Assert.False(DataFile.ClientExportScoreToPDF(none, "考试报告", font + ".missing", "", score, examinee, stats));
+            Assert.False(DataFile.ServerExportScoreToPDF(none, "考试报告", font + ".missing", "", score, examinee, stats, paper));
+            Assert.False(File.Exists(none));
         }
 
         private static string PdfText(string pdf)

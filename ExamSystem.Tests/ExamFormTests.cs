@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ExamSystem.Controler;
 using ExamSystem.Data;
@@ -30,6 +31,24 @@ namespace ExamSystem.Tests
                 form.Show();
                 ((RadioButton)form.Controls.Find(pick.OptionID, true).Single()).Checked = true;
                 ScreenTests.Click(form, "btnNextTopic");
+
+                // Steps written for a practical question are there on coming back to it.
+                int practical = DataBaseConfig.CurExamPaper.TopicList.FindIndex(t => t.OptionType == 7);
+                for (int i = 1; i < practical; i++)
+                {
+                    ScreenTests.Click(form, "btnNextTopic");
+                }
+                var steps = form.Controls.Find(DataBaseConfig.CurExamPaper.TopicList[practical].OptionList[0].OptionID, true).Single();
+                steps.Text = "1. 启动回显服务";
+                ScreenTests.Click(form, "btnNextTopic");
+                ScreenTests.Click(form, "btnLastTopic");
+                Assert.Equal("1. 启动回显服务", form.Controls.Find(steps.Name, true).Single().Text);
+
+                // While a container is open, a finished check leaves Open disabled.
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(ExamForm).GetField("ShortID", flags).SetValue(form, "c1");
+                typeof(ExamForm).GetMethod("BtnEnableTrue", flags).Invoke(form, null);
+                Assert.False(form.Controls.Find("btnOpen", true).Single().Enabled);
                 ScreenTests.StopClocks(form);
             }
 

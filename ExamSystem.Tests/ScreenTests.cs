@@ -57,7 +57,7 @@ namespace ExamSystem.Tests
         internal static void StopClocks(ExamForm form)
         {
             var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((System.Threading.Timer)typeof(ExamForm).GetField("_timer", flags).GetValue(form)).Dispose();
+            ((System.Threading.Timer)typeof(ExamForm).GetField("_timer", flags).GetValue(form))?.Dispose();
             ((Timer)typeof(ExamForm).GetField("timer2", flags).GetValue(form)).Stop();
         }
 

@@ -8,6 +8,7 @@ using System.Text;
 using ExamSystem.Controler;
 using ExamSystem.Data;
 using ExamSystem.Data.Entity;
+using ExamSystem.Entity.ExamClass;
 using ExamSystem.Helper.Constant;
 using Newtonsoft.Json;
 using Xunit;
@@ -65,8 +66,7 @@ namespace ExamSystem.Tests
         {
             DataConversion.InitDate(Examinee1);
             var temp = DataConversion.GetExamTemp("102");
-            // The draw adds its one paper once per rule line: the same object each time.
-            var topics = temp.PaperList.Distinct().Single().TopicList;
+            var topics = temp.PaperList.Single().TopicList;
             // Rule: knowledge 1 type 1 x2 (20), type 2 x1 (20); knowledge 2 type 3 x2 (10), type 4 x2 (10).
             Assert.Equal("1:1:2:40,1:2:1:20,2:3:2:20,2:4:2:20", string.Join(",", topics.GroupBy(t => t.KnowledgePoint + ":" + t.OptionType)
                 .OrderBy(g => g.Key).Select(g => g.Key + ":" + g.Count() + ":" + g.Sum(t => t.TopicScore))));
@@ -91,6 +91,18 @@ namespace ExamSystem.Tests
             Assert.True(answered.OptionList.Single(o => o.OptionOrder == 2).SelectValue);
             // Used time goes on from the first download.
             Assert.True(long.Parse(DataBaseConfig.CurExamPaper.ExamStartTime) <= long.Parse(DataConversion.GetUnixTimeStamp(DateTime.Now)));
+
+            // Question IDs may mix letters and digits.
+            var lettered = Sample.Paper();
+            lettered.TopicList[0].TitleID = "A1";
+            DataFile.CreateAndSaveExamineePaper(new ExamTemp { ExamTempID = "201", ExamSubjectCode = "LX01", ExamSubjectType = "2", PaperList = new List<ExamPaper> { lettered } }, Sample.Examinee());
+            Assert.Contains("A1", Kept("201").Select(o => o.QuestionID));
+
+            // A practical question's checked result comes back as its result.
+            DataFile.CreateAndSaveExamineePaper(DataConversion.GetExamTemp("101"), Sample.Examinee());
+            Assert.True(DataConversion.UploadOption("101", "1007", "True"));
+            var practical = DataConversion.GetExamTemp("101").PaperList.Single().TopicList.Single(t => t.TitleID == "1007");
+            Assert.Equal("True", practical.OptionList[0].FillInValueNew);
         }
 
         [Fact]

@@ -3,8 +3,11 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
+using ExamSystem.Controler;
 using ExamSystem.Data;
 using ExamSystem.Helper;
+using ExamSystem.UI;
 using Xunit;
 
 namespace ExamSystem.Tests
@@ -65,6 +68,27 @@ namespace ExamSystem.Tests
                     listed.Kill();
                 }
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void LockDownHooksSwallowCtrlAndTheWindowsKeys()
+        {
+            // Outside debug mode the exam window is built even when no paper is loaded.
+            SystemConfig.ObjectSystemConfigEntity.IsDebug = false;
+            DataBaseConfig.CurExaminee = Sample.Examinee();
+            DataBaseConfig.CurExamPaper = null;
+            using (var form = new ExamForm())
+            {
+                ScreenTests.StopClocks(form);
+                foreach (var key in new[] { Keys.LControlKey, Keys.RControlKey, Keys.LWin })
+                {
+                    Program.KeyPress(new KeyboardHookLib.HookStruct { vkCode = (int)key }, out bool program);
+                    form.KeyPress(new KeyboardHookLib.HookStruct { vkCode = (int)key }, out bool exam);
+                    Assert.True(program && exam, key.ToString());
+                }
+                Program.KeyPress(new KeyboardHookLib.HookStruct { vkCode = (int)Keys.A }, out bool letter);
+                Assert.False(letter);
             }
         }
     }

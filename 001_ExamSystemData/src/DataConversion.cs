@@ -334,7 +334,7 @@ namespace ExamSystem.Data
                         for (int k = 0; k < item.Number; k++)
                         {
                             Obj my_obj = objs[ints[k]];
-                            if (!String.IsNullOrEmpty(Option) &&
+                            if (Options.Count > 0 &&
                                 !Option.Contains(my_obj.ID))
                             {
                                 continue;
@@ -355,7 +355,7 @@ namespace ExamSystem.Data
                                     ExamBytes = Convert.FromBase64String(my_obj.Attachment[f].AttachContent);
                                     break;
                                 }
-                                else if (my_obj.Attachment[f].AttachName.Contains("py"))
+                                else if (my_obj.Attachment[f].AttachName.EndsWith(".py"))
                                 {
                                     String attachPath = GetAttachPath(fileUrl, my_obj.Attachment[f].AttachName);
                                     if (attachPath == null || !FileHelper.StringToFile(my_obj.Attachment[f].AttachContent, attachPath))
@@ -486,10 +486,10 @@ namespace ExamSystem.Data
                         }
                         examPaper.TotalScore = totalScore;
                         examPaper.TopicList = topicList;
-                        examPapers.Add(examPaper);
 
 
                     }
+                    examPapers.Add(examPaper);
 
                     if (totalScore < decimal.Parse(info.Pager.TotalScore))
                     {
@@ -551,7 +551,7 @@ namespace ExamSystem.Data
                                         ExamBytes = Convert.FromBase64String(my_obj.Attachment[f].AttachContent);
                                         break;
                                     }
-                                    else if (my_obj.Attachment[f].AttachName.Contains("py"))
+                                    else if (my_obj.Attachment[f].AttachName.EndsWith(".py"))
                                     {
                                         String attachPath = GetAttachPath(fileUrl, my_obj.Attachment[f].AttachName);
                                         if (attachPath == null || !FileHelper.StringToFile(my_obj.Attachment[f].AttachContent, attachPath))
@@ -772,7 +772,7 @@ namespace ExamSystem.Data
                                         ExamBytes = Convert.FromBase64String(my_obj.Attachment[f].AttachContent);
                                         break;
                                     }
-                                    else if (my_obj.Attachment[f].AttachName.Contains("py"))
+                                    else if (my_obj.Attachment[f].AttachName.EndsWith(".py"))
                                     {
                                         String attachPath = GetAttachPath(fileUrl, my_obj.Attachment[f].AttachName);
                                         if (attachPath == null || !FileHelper.StringToFile(my_obj.Attachment[f].AttachContent, attachPath))
@@ -909,10 +909,10 @@ namespace ExamSystem.Data
 
                                         ExamTopicOption _Option = new ExamTopicOption
                                         {
-                                            OptionOrder = 1,
-                                            OptionID = examTopic.TitleID + (1),
-                                            OptionValue = "",
-                                            FillCorrectValue = _QuestionAnswer.Correct,
+                                            OptionOrder = k + 1,
+                                            OptionID = examTopic.TitleID + (k + 1),
+                                            OptionValue = _QuestionAnswer.Correct,
+                                            FillCorrectValue = _QuestionAnswer.Option,
                                         };
 
                                         if (option != null)
@@ -942,7 +942,7 @@ namespace ExamSystem.Data
                                     {
                                         if (!String.IsNullOrEmpty(option.Choice))
                                         {
-                                            _Option.FillInValue = option.Choice;
+                                            _Option.FillInValueNew = option.Choice;
                                             examTopic.CurState = 2;
                                         }
                                     }

@@ -74,7 +74,7 @@ namespace ExamSystem.Data
             #endregion
 
             #region 随机组卷
-            var ids = new List<int>();
+            var ids = new List<string>();
             ExamPaper paper = CreateRandomPaper(temp);
 
             paper.IsTop = temp.IsTop;
@@ -82,13 +82,13 @@ namespace ExamSystem.Data
             //发送需要随机抽取的 ID 序号
             foreach (var item in paper.TopicList)
             {
-                ids.Add(int.Parse(item.TitleID));
+                ids.Add(item.TitleID);
             }
 
             var split = new DataCom();
             split.SetUrl(SystemConfig.ObjectSystemConfigEntity.IP + ":" + SystemConfig.ObjectSystemConfigEntity.Port);
 
-            string strSendIds = JsonConvert.SerializeObject(ids).TrimStart('[').TrimEnd(']');
+            string strSendIds = string.Join(",", ids);
             split.Distribution(temp.ExamTempID, strSendIds);
 
             SaveLog.WriteLog("生成试卷：" + temp.ExamTempID + ",序号：" + strSendIds);
@@ -268,6 +268,8 @@ namespace ExamSystem.Data
             return _indexList;
         }
 
+        private static readonly Random RandomInts = new Random();
+
         /// <summary>
         /// 得到小于largeInt  的List随机数
         /// </summary>
@@ -276,7 +278,7 @@ namespace ExamSystem.Data
         public static List<int> GetRandomInts(int largeInt)
         {
             List<int> items = new List<int>();
-            var tick = new Random((int)DateTime.Now.Ticks);
+            var tick = RandomInts;
             while (items.Count < largeInt)
             {
                 int ranInt = tick.Next(0, largeInt);
@@ -514,7 +516,8 @@ namespace ExamSystem.Data
             var dic = new Dictionary<string, ExamStatisticByKnowledge>();
             foreach (var topic in score.ScoreTopicList)
             {
-                if (!dic.ContainsKey(topic.KnowledgePoint))
+                string knowledgePoint = topic.KnowledgePoint ?? string.Empty;
+                if (!dic.ContainsKey(knowledgePoint))
                 {
                     var statistic = new ExamStatisticByKnowledge();
                     statistic.KnowledgePoint = topic.KnowledgePoint;
@@ -522,16 +525,16 @@ namespace ExamSystem.Data
                     statistic.CorrectScore = (topic.TopicScore == topic.ExamerTopicScore) ? topic.ExamerTopicScore : decimal.Zero;
                     statistic.TotalNum = 1;
                     statistic.TotalScore = topic.TopicScore;
-                    dic.Add(topic.KnowledgePoint, statistic);
+                    dic.Add(knowledgePoint, statistic);
                 }
                 else
                 {
-                    var statistic = dic[topic.KnowledgePoint];
+                    var statistic = dic[knowledgePoint];
                     statistic.CorrectNum += (topic.TopicScore == topic.ExamerTopicScore) ? 1 : 0;
                     statistic.CorrectScore += (topic.TopicScore == topic.ExamerTopicScore) ? topic.ExamerTopicScore : decimal.Zero;
                     statistic.TotalNum += 1;
                     statistic.TotalScore += topic.TopicScore;
-                    dic[topic.KnowledgePoint] = statistic;
+                    dic[knowledgePoint] = statistic;
                 }
             }
             var list = new List<ExamStatisticByKnowledge>();
@@ -562,14 +565,14 @@ namespace ExamSystem.Data
 
             try
             {
+                if (!FileHelper.FileIsExists(fontPath))
+                    return false;
                 //创建 PdfWriter 对象 第一个参数是 Document 实例，第二个参数为 Stream 实例
                 PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(pdfFileName, FileMode.Create));
                 //打开 Document 文件 
                 doc.Open();
                 //中文字体,解决中文不能显示问题 STSONG.TTF
                 //宋体，文件：simsunb.ttf  黑体 文件：simhei.ttf，楷体 文件：simkai.ttf
-                if (!FileHelper.FileIsExists(fontPath))
-                    return false;
 
                 BaseFont bfch = BaseFont.CreateFont(fontPath, "Identity-H", true);
 
@@ -659,7 +662,7 @@ namespace ExamSystem.Data
                 //第三列
                 PdfPCell cell03 = new PdfPCell(new Phrase(string.Format("", DataBaseConfig.CurExaminee.AreaCode), songti));
 
-                cell02.HorizontalAlignment = Element.ALIGN_CENTER;
+                cell03.HorizontalAlignment = Element.ALIGN_CENTER;
                 cell03.Colspan = 1;
                 cell03.Rowspan = 2;
                 cell03.PaddingTop = 8;
@@ -990,14 +993,14 @@ namespace ExamSystem.Data
 
             try
             {
+                if (!FileHelper.FileIsExists(fontPath))
+                    return false;
                 //创建 PdfWriter 对象 第一个参数是 Document 实例，第二个参数为 Stream 实例
                 PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(pdfFileName, FileMode.Create));
                 //打开 Document 文件 
                 doc.Open();
                 //中文字体,解决中文不能显示问题 STSONG.TTF
                 //宋体，文件：simsunb.ttf  黑体 文件：simhei.ttf，楷体 文件：simkai.ttf
-                if (!FileHelper.FileIsExists(fontPath))
-                    return false;
 
                 BaseFont bfch = BaseFont.CreateFont(fontPath, "Identity-H", true);
 
@@ -1086,7 +1089,7 @@ namespace ExamSystem.Data
 
                 //第三列
                 PdfPCell cell03 = new PdfPCell(new Phrase(string.Format("", objExamPaper.ExamAreaID), songti));
-                cell02.HorizontalAlignment = Element.ALIGN_CENTER;
+                cell03.HorizontalAlignment = Element.ALIGN_CENTER;
                 cell03.Colspan = 1;
                 cell03.Rowspan = 2;
                 cell03.PaddingTop = 8;

@@ -279,9 +279,8 @@ namespace ExamSystem.Data
                     panel.Controls.Add(tb);
                 }
 
-                // Types 7 and 8 prefill the box with the step text constant, not with a saved
-                // answer, so any earlier input is not shown again. A null constant becomes empty
-                // text.
+                // Types 7 and 8 show the steps written so far, or the step text constant before
+                // any are written. A null constant becomes empty text.
                 if (topic.OptionType == 7 || topic.OptionType == 8)
                 {
                     Label lab = new Label();
@@ -320,7 +319,7 @@ namespace ExamSystem.Data
                     tb.Tag = topic.OptionList[i];
                     tb.Name = topic.OptionList[i].OptionID;
                     tb.ScrollBars = ScrollBars.Vertical;
-                    tb.Text = SystemConstant.DaTiBuZhou ?? "";
+                    tb.Text = topic.OptionList[i].FillInValue ?? SystemConstant.DaTiBuZhou ?? "";
                     panel.Controls.Add(tb);
 
                 }

@@ -64,7 +64,7 @@ namespace ExamSystem.UI
             {
                 // The title shows only the part of ExamSubject before the first '|'. If there is
                 // no '|', the whole string is shown.
-                this.Text = string.Format(SystemConstant.KaoShiKeMu + "[" + DataBaseConfig.CurExamPaper.ExamSubject.Split('|')[0] + "]");
+                this.Text = string.Format(SystemConstant.KaoShiKeMu + "[{0}]", DataBaseConfig.CurExamPaper.ExamSubject.Split('|')[0]);
 
                 // Cleared first so reloading never duplicates the question buttons.
                 this.LayoutTitle.Controls.Clear();

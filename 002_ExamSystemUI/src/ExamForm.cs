@@ -76,7 +76,7 @@ namespace ExamSystem.UI
         public void KeyPress(KeyboardHookLib.HookStruct hookStruct, out bool handle)
         {
             handle = false;
-            if (hookStruct.vkCode == 0x20000)
+            if (hookStruct.vkCode == 0xA2 || hookStruct.vkCode == 0xA3)
             { handle = true; }
             if (hookStruct.vkCode == 0x5b)
             { handle = true; }
@@ -154,8 +154,8 @@ namespace ExamSystem.UI
             if (DataBaseConfig.CurExaminee.ID != null &&
                 !SystemConfig.ObjectSystemConfigEntity.IsDebug)
             {
-                SaveLog.WriteLog("窗口判定是否启用前置(1是)：" + DataBaseConfig.CurExamPaper.IsTop);
-                if (DataBaseConfig.CurExamPaper.IsTop == 1)
+                SaveLog.WriteLog("窗口判定是否启用前置(1是)：" + DataBaseConfig.CurExamPaper?.IsTop);
+                if (DataBaseConfig.CurExamPaper?.IsTop == 1)
                 {
                     _keyboardHook = new KeyboardHookLib();
                     _keyboardHook.InstallHook(this.KeyPress);
@@ -337,9 +337,13 @@ namespace ExamSystem.UI
                     SaveLog.WriteLog("强制交卷" + base1.Memo);
                 }
             }
-            GetCurTopicInfo();
-            //获取到当前试卷信息
-            GetLastCurPaperInfo();
+            // The answer controls are read on the UI thread, also when the timer thread submits.
+            this.Invoke(new PanBotShow(() =>
+            {
+                GetCurTopicInfo();
+                //获取到当前试卷信息
+                GetLastCurPaperInfo();
+            }));
             if (isForce)
             {
                 if (_timer != null & isDelegate)
@@ -418,7 +422,7 @@ namespace ExamSystem.UI
 
             SaveLog.WriteLog("[考试记录]" + DataBaseConfig.CurExamScore.ExamerScore.ToString() + "|" + DataBaseConfig.CurExamScore.TotalUseTime);
             var flagg = false;
-            TopMost = false;
+            this.Invoke(new PanBotShow(() => TopMost = false));
             try
             {
                 var ip = CmdInfo.GetIp().FirstOrDefault(); //获取IP
@@ -501,7 +505,7 @@ namespace ExamSystem.UI
                     ShowMessageForm sm = new ShowMessageForm();
                     sm.Show();
                 }
-                TopMost = true;
+                this.Invoke(new PanBotShow(() => TopMost = true));
                 return;
             }
             //隐藏考试窗口
@@ -749,7 +753,9 @@ namespace ExamSystem.UI
                         if ((tmpTextBox != null && tmpTextBox.Name == topic.OptionList[index].OptionID))
                         {
                             // Practical topics take their answer only from FillInValueNew, which
-                            // the check button fills. The textbox text is never read here.
+                            // the check button fills. The textbox keeps the written steps in
+                            // FillInValue, which is not uploaded.
+                            topic.OptionList[index].FillInValue = tmpTextBox.Text.Trim();
                             if (!string.IsNullOrEmpty(topic.OptionList[index].FillInValueNew))
                             {
                                 if (topic.OptionList[index].FillInValueNew is null)
@@ -849,6 +855,7 @@ namespace ExamSystem.UI
                 Bitmap bmp = new Bitmap(Imagefilename);
                 MemoryStream ms = new MemoryStream();
                 bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bmp.Dispose();
                 byte[] arr = new byte[ms.Length];
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
@@ -913,6 +920,7 @@ namespace ExamSystem.UI
                 Bitmap bmpTemp = FileHelper.BytesToBitmap(examination.ExamImage);
                 picShow.Height = bmpTemp.Height;
                 picShow.Width = bmpTemp.Width;
+                picShow.Image?.Dispose();
                 picShow.Image = bmpTemp;
                 panImage.Visible = true;
             }
@@ -1313,7 +1321,7 @@ namespace ExamSystem.UI
             {
                 btnLastTopic.Enabled = true;
                 btnNextTopic.Enabled = true;
-                btnOpen.Enabled = true;
+                btnOpen.Enabled = string.IsNullOrEmpty(ShortID);
                 btnClose.Enabled = true;
                 btnAnser.Enabled = true;
                 btnFinishExam.Enabled = true;

@@ -43,6 +43,7 @@ namespace ExamSystem.UI
             string path = System.AppDomain.CurrentDomain.BaseDirectory
                        + string.Format(@"Guides{0}{1}.png", System.IO.Path.DirectorySeparatorChar, index);
             System.Drawing.Image img = System.Drawing.Image.FromFile(path);
+            this.BackgroundImage?.Dispose();
             this.BackgroundImage = img;
         }
 

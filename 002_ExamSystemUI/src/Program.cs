@@ -126,7 +126,7 @@ namespace ExamSystem.UI
         public static void KeyPress(KeyboardHookLib.HookStruct hookStruct, out bool handle)
         {
             handle = false;
-            if (hookStruct.vkCode == (int) Keys.Control)
+            if (hookStruct.vkCode == (int) Keys.LControlKey || hookStruct.vkCode == (int) Keys.RControlKey)
             {
                 handle = true;
             }
@@ -285,7 +285,11 @@ namespace ExamSystem.UI
             // In debug mode the display was never changed, so there is nothing to restore here.
             if (!SystemConfig.ObjectSystemConfigEntity.IsDebug)
             {
-                ResetResolution(BoundsWidth, BoundsHeight);
+                // The bounds are kept only once LoadThis has changed the display.
+                if (BoundsWidth > 0)
+                {
+                    ResetResolution(BoundsWidth, BoundsHeight);
+                }
                 // _keyboardHook stays null when no hook was installed; the empty catch absorbs
                 // that.
                 try
@@ -365,8 +369,7 @@ namespace ExamSystem.UI
             }
         }
         /// <summary>
-        /// The first check ends the program. The last two pass false, so the message is shown and
-        /// LoadData still runs.
+        /// Each check ends the program.
         /// </summary>
         private static void ChoosePaper()
         {
@@ -378,11 +381,11 @@ namespace ExamSystem.UI
             }
             if (DataBaseConfig.Command61.PaperInfos.Count < 1)
             {
-                ExitThis(SystemConstant.MeiYouShiTi, false);
+                ExitThis(SystemConstant.MeiYouShiTi);
             }
             if (DataBaseConfig.ChoosedExamTempId == null)
             {
-                ExitThis(SystemConstant.WeiXuanShiTi, false);
+                ExitThis(SystemConstant.WeiXuanShiTi);
             }
         }
 
@@ -446,7 +449,7 @@ namespace ExamSystem.UI
                     loadingForm.Close();
                     if (DataBaseConfig.CurExamTemp == null)
                     {
-                        ExitThis(SystemConstant.WeiXuanShiTi, false);
+                        ExitThis(SystemConstant.WeiXuanShiTi);
                     }
                     // The saved paper file makes the next launch take the resume branch.
                     DataFile.CreateAndSaveExamineePaper(DataBaseConfig.CurExamTemp, DataBaseConfig.CurExaminee);
