@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
-dotnet build 002_ExamSystemUI -v q -nologo
+dotnet build ExamSystem.UI -v q -nologo
 dotnet build stubs/ExamServer -v q -nologo
 if ! curl -sf --noproxy '*' http://127.0.0.1:8090/UpdateList.xml > /dev/null; then
   dotnet stubs/ExamServer/bin/Debug/net10.0/ExamServer.dll 8090 > "${TMPDIR:-/tmp}/examserver.log" 2>&1 &
@@ -14,7 +14,7 @@ if ! curl -sf --noproxy '*' http://127.0.0.1:8090/UpdateList.xml > /dev/null; th
   for i in $(seq 1 60); do curl -sf --noproxy '*' http://127.0.0.1:8090/UpdateList.xml > /dev/null && break; sleep 1; done
 fi
 export MONO_IOMAP=all Temp="${Temp:-${TMPDIR:-/tmp}}" FONTCONFIG_FILE="$root/fonts.conf" PATH="$root/stubs/bin:$PATH"
-cd 002_ExamSystemUI/bin/Debug/net48
+cd ExamSystem.UI/bin/Debug/net48
 if [ -n "${DISPLAY:-}" ]; then
   mono ExamSystem.UI.exe
 else
