@@ -74,18 +74,18 @@ namespace ExamSystem.UI
                 // called for every other value, but its result is ignored.
                 string forceCheckIdentity = this.gvMyPaper.Rows[rowIndex].Cells[9].Value.ToString();
                 //验证是否通过人脸识别
-                Base base61 = DataConversion.Verification(DataBaseConfig.ChoosedExamTempId);
+                Base verifyResult = DataConversion.Verification(DataBaseConfig.ChoosedExamTempId);
                 // Both a null result and a false Status block the paper. A null result shows a
                 // fixed message; a false Status shows the Memo sent back.
-                if (forceCheckIdentity == "2" && (base61 == null || !base61.Status))
+                if (forceCheckIdentity == "2" && (verifyResult == null || !verifyResult.Status))
                 {
-                    if (base61 == null)
+                    if (verifyResult == null)
                     {
                         MessageBox.Show(SystemConstant.WeiTongGuoRenLianShiBie);
                     }
                     else
                     {
-                        MessageBox.Show(base61.Memo);
+                        MessageBox.Show(verifyResult.Memo);
                     }
                     return;
                 }
@@ -138,16 +138,16 @@ namespace ExamSystem.UI
 
                 string forceCheckIdentity = this.gvMyPaper.Rows[rowIndex].Cells[9].Value.ToString();
                 //验证是否通过人脸识别
-                Base base61 = DataConversion.Verification(DataBaseConfig.ChoosedExamTempId);
-                if (forceCheckIdentity == "2" && (base61 == null || !base61.Status))
+                Base verifyResult = DataConversion.Verification(DataBaseConfig.ChoosedExamTempId);
+                if (forceCheckIdentity == "2" && (verifyResult == null || !verifyResult.Status))
                 {
-                    if (base61 == null)
+                    if (verifyResult == null)
                     {
                         MessageBox.Show(SystemConstant.WeiTongGuoRenLianShiBie);
                     }
                     else
                     {
-                        MessageBox.Show(base61.Memo);
+                        MessageBox.Show(verifyResult.Memo);
                     } 
                     
                     return;

@@ -21,7 +21,7 @@ namespace ExamSystem.UI
         /// <summary>
         /// 上次点击Radio对应的题目ID
         /// </summary>
-        private string _lastRadioName = string.Empty;
+        private string _lastTopicId = string.Empty;
 
         /// <summary>
         /// 待跳转到的题目ID
@@ -123,15 +123,15 @@ namespace ExamSystem.UI
             {
                 // Clicking the same question twice in a row jumps to it; a single click only
                 // selects it.
-                var curname = (string)rbtnSender.Tag;
-                if (this._lastRadioName == curname)
+                var curTopicId = (string)rbtnSender.Tag;
+                if (this._lastTopicId == curTopicId)
                 {
                     this.TopicIDGoTo = (string)rbtnSender.Tag;
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
                 // Recorded after the comparison, so the first click on a question never jumps.
-                this._lastRadioName = curname;
+                this._lastTopicId = curTopicId;
             }
         }
         /// <summary>
@@ -160,7 +160,7 @@ namespace ExamSystem.UI
             //统计答题情况
             int WeiZuoDa = 0;
             int YiBiaoJi = 0;
-            int WeiLiuLanZuoDa = 0;
+            int YiLiuLanWeiZuoDa = 0;
             if (DataBaseConfig.CurExamPaper != null)
             {
                 for (var i = 0; i < DataBaseConfig.CurExamPaper.TopicList.Count; i++)
@@ -178,19 +178,19 @@ namespace ExamSystem.UI
                     //统计已浏览未做的
                     if (DataBaseConfig.CurExamPaper.TopicList[i].CurState == 3)
                     {
-                        WeiLiuLanZuoDa++;
+                        YiLiuLanWeiZuoDa++;
                     }
                 }
                 var strTips = "";
-                if (WeiZuoDa > 0 || YiBiaoJi > 0 || WeiLiuLanZuoDa > 0)
+                if (WeiZuoDa > 0 || YiBiaoJi > 0 || YiLiuLanWeiZuoDa > 0)
                 {
-                    var strWeiZuoDa = string.Format(SystemConstant.NDaoTiWeiLiuLan, WeiZuoDa); ;
+                    var strWeiZuoDa = string.Format(SystemConstant.NDaoTiWeiLiuLan, WeiZuoDa);
                     var strYiBiaojiYig = string.Format(SystemConstant.NDaoTiYiBiaoJi, YiBiaoJi);
-                    var strWeiLiuLanWeiZuoDa = string.Format(SystemConstant.NDaoTiYiLiiuLanWeiZuoDa, WeiLiuLanZuoDa);
+                    var strYiLiuLanWeiZuoDa = string.Format(SystemConstant.NDaoTiYiLiiuLanWeiZuoDa, YiLiuLanWeiZuoDa);
                     // The tip is a heading followed by three counts, for example 2 unvisited, 1
                     // marked and 0 viewed but unanswered, then the confirm question, each on its
                     // own line.
-                    strTips = string.Format("{0}：\r\n{1}，\r\n{2}，\r\n{3}，\r\n{4}", SystemConstant.DaTiZhuangTai, strWeiZuoDa,strYiBiaojiYig, strWeiLiuLanWeiZuoDa, SystemConstant.ShiFouQueRenTiJiaoDangQianShiJuan
+                    strTips = string.Format("{0}：\r\n{1}，\r\n{2}，\r\n{3}，\r\n{4}", SystemConstant.DaTiZhuangTai, strWeiZuoDa,strYiBiaojiYig, strYiLiuLanWeiZuoDa, SystemConstant.ShiFouQueRenTiJiaoDangQianShiJuan
                         );
                 }
                 else
@@ -229,10 +229,10 @@ namespace ExamSystem.UI
             {
                 if(ctr is RadioButton)
                 {
-                    RadioButton rbtnSender = ctr as RadioButton;
-                    if(rbtnSender.Checked)
+                    RadioButton rbtn = ctr as RadioButton;
+                    if(rbtn.Checked)
                     {
-                        TopicIDGoTo = (string)rbtnSender.Tag;
+                        TopicIDGoTo = (string)rbtn.Tag;
                         break;
                     }
                    

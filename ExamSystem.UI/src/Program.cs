@@ -104,7 +104,6 @@ namespace ExamSystem.UI
             // overwrites them, so the earlier size is what gets restored.
             BoundsWidth = Screen.PrimaryScreen.Bounds.Width;
             BoundsHeight = Screen.PrimaryScreen.Bounds.Height;
-            long result = 0;
             var devMode = new DEVMODE();
             // Windows uses dmSize to tell which DEVMODE layout it was given.
             devMode.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
@@ -113,7 +112,7 @@ namespace ExamSystem.UI
             devMode.dmDisplayFrequency = 60;
             // Only frequency, width and height are applied; the other zeroed fields are ignored.
             devMode.dmFields = DEVMODE.DM_DISPLAYFREQUENCY | DEVMODE.DM_PELSWIDTH | DEVMODE.DM_PELSHEIGHT;
-            result = ChangeDisplaySettings(ref devMode, 0);
+            ChangeDisplaySettings(ref devMode, 0);
         }
 
         #endregion
@@ -166,8 +165,7 @@ namespace ExamSystem.UI
                 handle = true;
             }
 
-            if (Control.ModifierKeys == (Keys.RButton | Keys.MButton |
-                Keys.Back | Keys.Space | Keys.Control | Keys.Alt))
+            if (Control.ModifierKeys == (Keys.Control | Keys.Alt | Keys.Delete))
             {
                 handle = true;
             }
@@ -185,10 +183,10 @@ namespace ExamSystem.UI
             try
             {
                 // 是否允许运行多个实例
-                bool flag;
-                // flag is true only if this call created the mutex named after the product. The
+                bool createdNew;
+                // createdNew is true only if this call created the mutex named after the product. The
                 // mutex is held until the using block ends, which covers the whole exam.
-                using (new Mutex(true, Application.ProductName, out flag))
+                using (new Mutex(true, Application.ProductName, out createdNew))
                 {
                     try
                     {
@@ -220,7 +218,7 @@ namespace ExamSystem.UI
 
 
                     // A second instance skips all dialogs and reaches the final ExitThis.
-                    if (flag)
+                    if (createdNew)
                     {
                         LoadThis();
                         Login();
@@ -480,7 +478,7 @@ namespace ExamSystem.UI
             XmlFiles updateListXml = null;
             string StrUpdateUrl = string.Empty;
             string strDownLoadPath = string.Empty;
-            int intLastestAppVersion = 0;
+            int updateFileCount = 0;
             string StrLocalUpdateList = Application.StartupPath + "\\UpdateList.xml";
             string StrDownUpdateListPath = string.Empty;
             try
@@ -511,12 +509,12 @@ namespace ExamSystem.UI
                 return false;
             }
             //读取下载下来的UpdateList.xml
-            Hashtable htData = new Hashtable();
+            Hashtable updateFileList = new Hashtable();
             StrDownUpdateListPath = strDownLoadPath + "\\UpdateList.xml";
             if (File.Exists(StrDownUpdateListPath))
             {
-                intLastestAppVersion = appUpdater.CheckForUpdate(StrDownUpdateListPath, StrLocalUpdateList, ref htData);
-                if (intLastestAppVersion > 0)
+                updateFileCount = appUpdater.CheckForUpdate(StrDownUpdateListPath, StrLocalUpdateList, ref updateFileList);
+                if (updateFileCount > 0)
                 {
                     return true;
                 }

@@ -22,7 +22,7 @@ namespace ExamSystem.UI
             {
                 // The icon file is optional; if it is missing or unreadable, the default icon
                 // stays.
-                Icon = Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
+                Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
             }
             catch
             {

@@ -25,7 +25,7 @@ namespace ExamSystem.UI
             InitializeComponent();
             try
             {
-                Icon = Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
+                Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
             }
             catch
             {

@@ -24,7 +24,7 @@ namespace ExamSystem.UI
             InitializeComponent();
             try
             {
-                Icon = Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
+                Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + "Logo.ico");
             }
             catch { }
             this.Text = SystemConstant.KaoShiXieYi;
