@@ -76,31 +76,28 @@ namespace ExamSystem.UI
         public void KeyPress(KeyboardHookLib.HookStruct hookStruct, out bool handle)
         {
             handle = false;
-            if (hookStruct.vkCode == 0xA2 || hookStruct.vkCode == 0xA3)
+            if (hookStruct.vkCode == (int)Keys.LControlKey || hookStruct.vkCode == (int)Keys.RControlKey)
             { handle = true; }
-            if (hookStruct.vkCode == 0x5b)
+            if (hookStruct.vkCode == (int)Keys.LWin)
             { handle = true; }
-            if (hookStruct.vkCode == 0x5c)
+            if (hookStruct.vkCode == (int)Keys.RWin)
             { handle = true; }
-            if (hookStruct.vkCode == 0x1B && int.Parse(Control.ModifierKeys.ToString("d")) == 262144)
+            if (hookStruct.vkCode == (int)Keys.Escape && Control.ModifierKeys == Keys.Alt)
             { handle = true; }
-            if (hookStruct.vkCode == 0x1B && int.Parse(Control.ModifierKeys.ToString("d")) == 131072)
+            if (hookStruct.vkCode == (int)Keys.Escape && Control.ModifierKeys == Keys.Control)
             { handle = true; }
-            if (hookStruct.vkCode == 0x73 && int.Parse(Control.ModifierKeys.ToString("d")) == 262144)
+            if (hookStruct.vkCode == (int)Keys.F4 && Control.ModifierKeys == Keys.Alt)
             { handle = true; }
-            if (hookStruct.vkCode == 0x09 && int.Parse(Control.ModifierKeys.ToString("d")) == 262144)
+            if (hookStruct.vkCode == (int)Keys.Tab && Control.ModifierKeys == Keys.Alt)
             { handle = true; }
-            if (hookStruct.vkCode == 0x09 && int.Parse(Control.ModifierKeys.ToString("d")) == 91)
+            if (hookStruct.vkCode == (int)Keys.Tab && Control.ModifierKeys == Keys.LWin)
             { handle = true; }
-            if (hookStruct.vkCode == 0x09 && int.Parse(Control.ModifierKeys.ToString("d")) == 92)
+            if (hookStruct.vkCode == (int)Keys.Tab && Control.ModifierKeys == Keys.RWin)
             { handle = true; }
-            if (hookStruct.vkCode == 0x70)
+            if (hookStruct.vkCode == (int)Keys.F1)
             { handle = true; }
-            if (int.Parse(Control.ModifierKeys.ToString("d")) == 393262)
+            if (Control.ModifierKeys == (Keys.Control | Keys.Alt | Keys.Delete))
             { handle = true; }
-
-            // The converted key is not used after this point.
-            var key = (Keys)hookStruct.vkCode;
         }
 
         private bool _isActivateThisForm = false;
@@ -326,15 +323,15 @@ namespace ExamSystem.UI
             //强制交卷时关闭容器
             if (!string.IsNullOrEmpty(ShortID) & isForce)
             {
-                ExamSystem.Data.Entity.Base base1 = DataConversion.Remove(ShortID);
-                if (base1.Status)
+                ExamSystem.Data.Entity.Base removeResult = DataConversion.Remove(ShortID);
+                if (removeResult.Status)
                 {
                     ShortID = string.Empty;
                     SaveLog.WriteLog("强制交卷,容器已关闭");
                 }
                 else
                 {
-                    SaveLog.WriteLog("强制交卷" + base1.Memo);
+                    SaveLog.WriteLog("强制交卷" + removeResult.Memo);
                 }
             }
             // The answer controls are read on the UI thread, also when the timer thread submits.
@@ -421,7 +418,7 @@ namespace ExamSystem.UI
             DataBaseConfig.CurExamScore.TotalUseTime = DataBaseConfig.CurExamPaper.ExamTotalSecondes - _totalExamLeftSeconds;
 
             SaveLog.WriteLog("[考试记录]" + DataBaseConfig.CurExamScore.ExamerScore.ToString() + "|" + DataBaseConfig.CurExamScore.TotalUseTime);
-            var flagg = false;
+            var isUploaded = false;
             this.Invoke(new PanBotShow(() => TopMost = false));
             try
             {
@@ -438,33 +435,33 @@ namespace ExamSystem.UI
                 };
                 var pddata = JsonConvert.SerializeObject(pd);
                 // Only a successful upload deletes the local paper copy. After a failed upload the
-                // copy is kept, flagg stays false, and the score form is skipped.
+                // copy is kept, isUploaded stays false, and the score form is skipped.
                 if (DataConversion.UploadPager(DataBaseConfig.ChoosedExamTempId, pddata))
                 {
-                    flagg = true;
+                    isUploaded = true;
                     DataFile.DeleteExamineePaper(DataBaseConfig.CurExamTemp, DataBaseConfig.CurExaminee);
                     if (isDelegate)
                     {
                         panBot.Invoke(new PanBotShow(() =>
                         {
-                            var exam = new ScoreOKForm();
+                            var scoreOkForm = new ScoreOKForm();
                             if (!string.IsNullOrEmpty(DataBaseConfig.CurExamTemp.EndTag))
                             {
-                                exam.SetLabe(DataBaseConfig.CurExamTemp.EndTag);
+                                scoreOkForm.SetLabe(DataBaseConfig.CurExamTemp.EndTag);
                             }
 
-                            exam.ShowDialog();
+                            scoreOkForm.ShowDialog();
                         }));
                     }
                     else
                     {
-                        var exam = new ScoreOKForm();
+                        var scoreOkForm = new ScoreOKForm();
                         if (!string.IsNullOrEmpty(DataBaseConfig.CurExamTemp.EndTag))
                         {
-                            exam.SetLabe(DataBaseConfig.CurExamTemp.EndTag);
+                            scoreOkForm.SetLabe(DataBaseConfig.CurExamTemp.EndTag);
                         }
 
-                        exam.ShowDialog();
+                        scoreOkForm.ShowDialog();
                     }
                 }
                 else
@@ -533,7 +530,7 @@ namespace ExamSystem.UI
                     }
                 }
             }
-            if (!isHaveShortAnswer && flagg)
+            if (!isHaveShortAnswer && isUploaded)
             {
                 if (SystemConfig.ObjectSystemConfigEntity.IsShowResult == true)
                 {
@@ -776,16 +773,16 @@ namespace ExamSystem.UI
                 // Selected answers are joined with commas and URL-encoded before upload. For
                 // example, indexes 0 and 2 become "0,2" and are sent as "0%2c2". When nothing is
                 // answered, an empty string is still uploaded for the topic.
-                string xxx = string.Join(",", tmpAnswered.ToArray());
-                var str = HttpUtility.UrlEncode(xxx);
+                string answerText = string.Join(",", tmpAnswered.ToArray());
+                var str = HttpUtility.UrlEncode(answerText);
                 if (SystemConfig.ObjectSystemConfigEntity.IsDebug)
                 {
                     SaveLog.WriteLog("单题上传:" + DataBaseConfig.ChoosedExamTempId + "," + topic.TitleID + "," + str);
                 }
-                bool b = DataConversion.UploadOption(DataBaseConfig.ChoosedExamTempId, topic.TitleID, str);
+                bool isUploaded = DataConversion.UploadOption(DataBaseConfig.ChoosedExamTempId, topic.TitleID, str);
                 if (SystemConfig.ObjectSystemConfigEntity.IsDebug)
                 {
-                    if (b)
+                    if (isUploaded)
                     {
                         SaveLog.WriteLog("单题上传成功");
                     }
@@ -797,7 +794,7 @@ namespace ExamSystem.UI
                 // Every upload failure, whether a false result or any exception, ends the program
                 // through Program.ExitThis, so the candidate cannot keep answering without the
                 // server.
-                if (!b)
+                if (!isUploaded)
                 {
                     Program.ExitThis(SystemConstant.ChongQiZhongJianJianTiShi, true);
                 }
@@ -823,11 +820,10 @@ namespace ExamSystem.UI
                 }
             }
             //修改当前页面状态
-            var tmpCurStateIsMaked = chkIsMarked.Checked;
             // Marking takes precedence over answering: 1 means marked, 2 means answered, 3 means
             // neither. A marked topic stays 1 even when it has an answer, and CreateTopicShow
             // restores the mark checkbox from this value.
-            topic.CurState = tmpCurStateIsMaked ? 1 : isAnswered ? 2 : 3;
+            topic.CurState = chkIsMarked.Checked ? 1 : isAnswered ? 2 : 3;
             _curPaperTopics[_curChoosedTopic] = topic;
             var examTopics = new List<ExamTopic>();
             // The topic list is rebuilt by reading keys 0 to Count-1. This relies on the
@@ -860,8 +856,7 @@ namespace ExamSystem.UI
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
                 ms.Close();
-                string base64Str = Convert.ToBase64String(arr);
-                return base64Str;
+                return Convert.ToBase64String(arr);
             }
             catch (Exception)
             {
@@ -889,16 +884,16 @@ namespace ExamSystem.UI
         {
             // This sets TitleID for the current topic; btnOpen_Click uses it to create the
             // container.
-            var examination = _curPaperTopics[curChoosedTopicIndex];
-            TitleID = examination.TitleID;//当前题目的shortid
-            if (examination == null) return;
+            var topic = _curPaperTopics[curChoosedTopicIndex];
+            TitleID = topic.TitleID;//当前题目的shortid
+            if (topic == null) return;
             labKskm.Text = SystemConstant.KaoShiKeMu + ":" + DataBaseConfig.CurExamPaper.ExamSubject.Split('|')[0];
             labShowTopicInfo.Text = @" " + (curChoosedTopicIndex + 1) + @"  /  " + _curPaperTopics.Count + @" ";
-            chkIsMarked.Checked = examination.CurState == 1;
+            chkIsMarked.Checked = topic.CurState == 1;
            
             // Line breaks in the stored text are dropped first, then the br tags are turned into
             // Windows line breaks, so only the tags control the layout.
-            txtTopicContext.Text = HttpUtility.HtmlDecode(examination.ExamTitle)
+            txtTopicContext.Text = HttpUtility.HtmlDecode(topic.ExamTitle)
                 .Replace("\r", "")
                 .Replace("\n", "")
                 .Replace("[atac_mh]", "&")
@@ -907,17 +902,17 @@ namespace ExamSystem.UI
                 .Replace("<br>", "\r\n")
                 .Replace("<p>", "")
                 .Replace("</p>", "");//HTML标签
-            FormControlsControler.CreateControlsOnPanel(panControls, examination);
-            labType.Text = ChangeT.GetExamTopicTypeStr(examination.OptionType);
+            FormControlsControler.CreateControlsOnPanel(panControls, topic);
+            labType.Text = ChangeT.GetExamTopicTypeStr(topic.OptionType);
             txtTopicContext.Width = tableLayoutPanel1.Width - 20;
             // Previous is disabled on the first topic, which matches the guard in
             // BtnLastTopicClick.
             btnLastTopic.Enabled = curChoosedTopicIndex != 0;
             panImage.Visible = false;
             lblAnswer.Text = "";
-            if (examination.IsExamImage)
+            if (topic.IsExamImage)
             {
-                Bitmap bmpTemp = FileHelper.BytesToBitmap(examination.ExamImage);
+                Bitmap bmpTemp = FileHelper.BytesToBitmap(topic.ExamImage);
                 picShow.Height = bmpTemp.Height;
                 picShow.Width = bmpTemp.Width;
                 picShow.Image?.Dispose();
@@ -929,13 +924,13 @@ namespace ExamSystem.UI
             btnCheck.Visible = false;
             btnAnser.Visible = false;
             btnClose.Visible = false;
-            if (examination.OptionType == 6)
+            if (topic.OptionType == 6)
             {
                 btnCheck.Visible = true;
             }
-            else if (examination.IsPython && examination.OptionType==7 || examination.OptionType==8)
+            else if (topic.IsPython && topic.OptionType==7 || topic.OptionType==8)
             {
-                PythonName = examination.PythonName;
+                PythonName = topic.PythonName;
                 btnOpen.Visible = true;
                 btnCheck.Visible = true;
                 btnAnser.Visible = true;
@@ -975,7 +970,7 @@ namespace ExamSystem.UI
 
                 this.Invoke(setTime);
                 //提醒显示
-                var tmpAvg = (int)(DataBaseConfig.CurExamPaper.ExamTotalSecondes / DataBaseConfig.CurExamPaper.TopicList.Count);
+                var tmpAvg = DataBaseConfig.CurExamPaper.ExamTotalSecondes / DataBaseConfig.CurExamPaper.TopicList.Count;
 
                 bool isTimeAvg = DataBaseConfig.CurExamPaper.ExamerUsedSecondes % tmpAvg == 0;
                 if (isTimeAvg)
@@ -1149,19 +1144,19 @@ namespace ExamSystem.UI
                         btnOpen.Text = SystemConstant.RongQiDaKaiZhong;
                         btnOpen.Enabled = false;
                     }));
-                    var base1 = DataConversion.Create(TitleID, DataBaseConfig.CurExamPaper.SubjectLanguage, DataBaseConfig.CurExamPaper.SubjectVersion);
+                    var container = DataConversion.Create(TitleID, DataBaseConfig.CurExamPaper.SubjectLanguage, DataBaseConfig.CurExamPaper.SubjectVersion);
                     // A non-empty ServerPort is the only test of success. On success, ShortID, IP
                     // and port are kept for the answer, check and close buttons.
-                    if (base1.ServerPort != string.Empty)
+                    if (container.ServerPort != string.Empty)
                     {
-                        ShortID = base1.ShortID;
-                        ServerPort = base1.ServerPort;
-                        ServerIP = base1.ServerIP;
+                        ShortID = container.ShortID;
+                        ServerPort = container.ServerPort;
+                        ServerIP = container.ServerIP;
                         this.Invoke(new MethodInvoker(() => {
                             btnOpen.Text = SystemConstant.YiDaKaiRongQi;
                             btnOpen.Enabled = false;
                         }));
-                        MessageBox.Show(string.Format(SystemConstant.RongQiTiShiXingXi, base1.ShortID, base1.ServerPort));
+                        MessageBox.Show(string.Format(SystemConstant.RongQiTiShiXingXi, container.ShortID, container.ServerPort));
                     }
                     else
                     {
@@ -1235,14 +1230,14 @@ namespace ExamSystem.UI
                     var subjectLanguage = DataBaseConfig.CurExamPaper.SubjectLanguage;
                     var subjectVersion = DataBaseConfig.CurExamPaper.SubjectVersion;
                     var problemID = _curPaperTopics[_curChoosedTopic].TitleID;
-                    var result2 = DataConversion.Run(subjectLanguage, subjectVersion, code, problemID);
+                    var runResult = DataConversion.Run(subjectLanguage, subjectVersion, code, problemID);
                     if (SystemConfig.ObjectSystemConfigEntity.IsDebug)
                     {
-                        SaveLog.WriteLog("实训返回：" + result2);
+                        SaveLog.WriteLog("实训返回：" + runResult);
                     }
                     // This stores the checker's result as the answer that GetCurTopicInfo uploads,
                     // and marks the topic as answered (state 2).
-                    _curPaperTopics[_curChoosedTopic].OptionList[0].FillInValueNew = result2;
+                    _curPaperTopics[_curChoosedTopic].OptionList[0].FillInValueNew = runResult;
                     _curPaperTopics[_curChoosedTopic].CurState = 2;
                     panControls.Invoke(new MethodInvoker(() =>
                     {
@@ -1352,8 +1347,8 @@ namespace ExamSystem.UI
                         var subjectLanguage = DataBaseConfig.CurExamPaper.SubjectLanguage;
                         var subjectVersion = DataBaseConfig.CurExamPaper.SubjectVersion;
                         var problemID = _curPaperTopics[_curChoosedTopic].TitleID;
-                        var result2 = DataConversion.Run(subjectLanguage, subjectVersion, code, problemID);
-                        _curPaperTopics[_curChoosedTopic].OptionList[0].FillInValueNew = result2;
+                        var runResult = DataConversion.Run(subjectLanguage, subjectVersion, code, problemID);
+                        _curPaperTopics[_curChoosedTopic].OptionList[0].FillInValueNew = runResult;
                         _curPaperTopics[_curChoosedTopic].CurState = 2;
 
                         panControls.Controls["labtitleMsg"].Text = SystemConstant.QingDaTi + @":  " + SystemConstant.DaiMaTiJiaoChenGongTiShi;
@@ -1399,15 +1394,15 @@ namespace ExamSystem.UI
 
                     // The container is removed on a background thread. ShortID is cleared only on
                     // success, which unblocks navigation and finishing.
-                    ExamSystem.Data.Entity.Base base1 = ExamSystem.Data.DataConversion.Remove(ShortID);
-                    if (base1.Status)
+                    ExamSystem.Data.Entity.Base removeResult = ExamSystem.Data.DataConversion.Remove(ShortID);
+                    if (removeResult.Status)
                     {
                         ShortID = "";
                         MessageBox.Show(SystemConstant.RongQiYiGuanBi);
                     }
                     else
                     {
-                        MessageBox.Show(base1.Memo);
+                        MessageBox.Show(removeResult.Memo);
                     }
                     this.Invoke(new MethodInvoker(() => {
                         btnClose.Text = SystemConstant.GuanBiRongQi;
@@ -1447,7 +1442,6 @@ namespace ExamSystem.UI
 
         private static void RunCmd(string cmdStr)
         {
-            string value = cmdStr;
             Process process = new Process();
             process.StartInfo.FileName = "cmd.exe";
             process.StartInfo.UseShellExecute = false;
@@ -1459,7 +1453,7 @@ namespace ExamSystem.UI
             // "&exit" makes cmd quit after the command, so ReadToEnd can return. The text after
             // the echoed "&exit" is the command's output. If the echo is missing, IndexOf gives -1
             // and the cut starts at index 4.
-            process.StandardInput.WriteLine(value + "&exit");
+            process.StandardInput.WriteLine(cmdStr + "&exit");
             process.StandardInput.AutoFlush = true;
             string str = process.StandardOutput.ReadToEnd();
             int index = str.IndexOf("&exit") + 5;
@@ -1469,7 +1463,6 @@ namespace ExamSystem.UI
 
         private static string RunCmd2(string cmdStr)
         {
-            string value = cmdStr;
             Process process = new Process();
             process.StartInfo.FileName = "cmd.exe";
             process.StartInfo.UseShellExecute = false;
@@ -1479,7 +1472,7 @@ namespace ExamSystem.UI
             process.StartInfo.CreateNoWindow = true;
             process.Start();
             //发送输入
-            process.StandardInput.WriteLine(value + "&exit");
+            process.StandardInput.WriteLine(cmdStr + "&exit");
             process.StandardInput.AutoFlush = true;
             string str = process.StandardOutput.ReadToEnd();
             int index = str.IndexOf("&exit") + 5;
