@@ -94,7 +94,7 @@ namespace ExamSystem.Data
 
         private bool CheckProcess(string ProcessName)
         {
-            bool isok = false;
+            bool found = false;
             System.Diagnostics.Process[] pList = System.Diagnostics.Process.GetProcesses();
             foreach (System.Diagnostics.Process Item in pList)
             {
@@ -102,21 +102,21 @@ namespace ExamSystem.Data
                 {
                     if (Item.ProcessName.ToLower() == ProcessName.ToLower())
                     {
-                        isok = true;
+                        found = true;
                         Item.Kill();
                     }
                 }
                 catch (System.Exception) { }
             }
-            return isok;
+            return found;
         }
         private bool CheckService(string ServiceName)
         {
             System.ServiceProcess.ServiceController[] psc = System.ServiceProcess.ServiceController.GetServices();
-            bool isok = (from x in psc where (x.ServiceName.ToLower().ToString() == ServiceName || x.DisplayName.ToLower().ToString() == ServiceName) && x.Status == System.ServiceProcess.ServiceControllerStatus.Running select x).Count() > 0;
+            bool found = (from x in psc where (x.ServiceName.ToLower() == ServiceName || x.DisplayName.ToLower() == ServiceName) && x.Status == System.ServiceProcess.ServiceControllerStatus.Running select x).Count() > 0;
             foreach (System.ServiceProcess.ServiceController sc in psc)
             {
-                if ((sc.ServiceName.ToLower().ToString() == ServiceName || sc.DisplayName.ToLower().ToString() == ServiceName) && sc.Status == System.ServiceProcess.ServiceControllerStatus.Running && sc.CanStop)
+                if ((sc.ServiceName.ToLower() == ServiceName || sc.DisplayName.ToLower() == ServiceName) && sc.Status == System.ServiceProcess.ServiceControllerStatus.Running && sc.CanStop)
                 {
                     try
                     {
@@ -127,7 +127,7 @@ namespace ExamSystem.Data
 
                     }
                 }
-                if ((sc.ServiceName.ToLower().ToString() == ServiceName || sc.DisplayName.ToLower().ToString() == ServiceName) && sc.Status == System.ServiceProcess.ServiceControllerStatus.Running && sc.CanShutdown)
+                if ((sc.ServiceName.ToLower() == ServiceName || sc.DisplayName.ToLower() == ServiceName) && sc.Status == System.ServiceProcess.ServiceControllerStatus.Running && sc.CanShutdown)
                 {
                     try
                     {
@@ -138,7 +138,7 @@ namespace ExamSystem.Data
                     }
                 }
             }
-            return isok;
+            return found;
         }
 
 
@@ -152,7 +152,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "post";
                 item.URL = stringUrl + "/Client/User/Login";
@@ -163,10 +162,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -185,7 +181,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "post";
                 item.URL = stringUrl + "/Client/Pager/DownLoad";
@@ -196,10 +191,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -216,7 +208,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "post";
                 item.URL = stringUrl + "/Client/Pager/UpLoad";
@@ -228,9 +219,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -248,7 +237,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "post";
                 item.URL = stringUrl + "/Client/Pager/Distribution";
@@ -260,9 +248,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -280,7 +266,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "post";
                 item.URL = stringUrl + "/Client/Pager/Distribution";
@@ -292,9 +277,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -307,7 +290,6 @@ namespace ExamSystem.Data
         /// <param name="ID"></param>
         public Entity.Base GetDistribution(string ID = "99102")
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "get";
             item.URL = stringUrl + "/Client/Pager/Distribution?ID=" + System.Web.HttpUtility.UrlEncode(ID);
@@ -318,9 +300,7 @@ namespace ExamSystem.Data
             Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
             if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
         /// <summary>
         /// 登录验证
@@ -328,7 +308,6 @@ namespace ExamSystem.Data
         /// <param name="UserIdCertificates"></param>
         public Entity.Base CheckLogin(string UserIdCertificates)
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "post";
             item.URL = stringUrl + "/Check";
@@ -340,9 +319,7 @@ namespace ExamSystem.Data
             Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
             if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
         /// <summary>
         /// 身份证对比
@@ -352,7 +329,6 @@ namespace ExamSystem.Data
         {
             try
             {
-                ExamSystem.Data.Entity.Base t = new Entity.Base();
                 Helper.HttpItem item = new Helper.HttpItem();
                 item.Method = "get";
                 item.URL = rlsbUrl + "/Common/User/Verification?ID=" + System.Web.HttpUtility.UrlEncode(ID);
@@ -362,9 +338,7 @@ namespace ExamSystem.Data
                 Helper.HttpResult resault = new Helper.HttpHelper().GetHtml(item);
                 if (resault.StatusCode != System.Net.HttpStatusCode.OK)
                     throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
-                t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
             }
             catch (Exception ex)
             {
@@ -381,7 +355,6 @@ namespace ExamSystem.Data
         /// <returns></returns>
         public Entity.Base Run(string Language, string Version, string Code, string ID)
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "post";
             item.URL = stringUrl + "/Run";
@@ -395,10 +368,7 @@ namespace ExamSystem.Data
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
             Helper.SaveLog.WriteLog(resault.Html);
 
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
         /// <summary>
         /// 容器开启
@@ -409,7 +379,6 @@ namespace ExamSystem.Data
         /// <returns></returns>
         public Entity.Base Create(string ExamID, string Language, string Version)
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "post";
             item.URL = stringUrl + "/Create";
@@ -423,10 +392,7 @@ namespace ExamSystem.Data
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
             Helper.SaveLog.WriteLog(resault.Html);
 
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
         /// <summary>
         ///  关闭容器
@@ -435,7 +401,6 @@ namespace ExamSystem.Data
         /// <returns></returns>
         public Entity.Base Remove(string ShortID)
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "post";
             item.URL = stringUrl + "/Remove";
@@ -449,10 +414,7 @@ namespace ExamSystem.Data
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
             Helper.SaveLog.WriteLog(resault.Html);
 
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
         /// <summary>
         /// 重启容器
@@ -461,7 +423,6 @@ namespace ExamSystem.Data
         /// <returns></returns>
         public Entity.Base Restart(string ShortID)
         {
-            ExamSystem.Data.Entity.Base t = new Entity.Base();
             Helper.HttpItem item = new Helper.HttpItem();
             item.Method = "post";
             item.URL = stringUrl + "/Restart";
@@ -475,10 +436,7 @@ namespace ExamSystem.Data
                 throw new Exception(Helper.Constant.SystemConstant.WangLuoYiChang + ":" + resault.Html);
             Helper.SaveLog.WriteLog(resault.Html);
 
-            t = Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
-
-
-            return t;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ExamSystem.Data.Entity.Base>(resault.Html);
         }
     }
 }

@@ -88,12 +88,12 @@ namespace ExamSystem.Data
                 }
 
 
-                String credentials = GetMsg(_base.Data);
+                String examsJson = GetMsg(_base.Data);
                 if (ObjectSystemConfigEntity.IsDebug)
                 {
-                    SaveLog.WriteLog("报名信息]:" + credentials);
+                    SaveLog.WriteLog("报名信息]:" + examsJson);
                 }
-                List<Examination> exams = JsonConvert.DeserializeObject<List<Examination>>(credentials);
+                List<Examination> exams = JsonConvert.DeserializeObject<List<Examination>>(examsJson);
 
                 List<Command61PaperInfo> paperInfos = new List<Command61PaperInfo>();
                 Examination examination = null;
@@ -202,12 +202,12 @@ namespace ExamSystem.Data
                 SaveLog.WriteLog("规则结果]" + JsonConvert.SerializeObject(_base));
             }
 
-            String Option = string.Empty;
+            String optionsJson = string.Empty;
             List<Option> Options = new List<Option>();
             if (_base.Status)
             {
-                Option = _base.List.ToString();
-                Options = JsonConvert.DeserializeObject<List<Option>>(Option);
+                optionsJson = _base.List.ToString();
+                Options = JsonConvert.DeserializeObject<List<Option>>(optionsJson);
             }
 
             ExamTemp examTemp = null;
@@ -300,8 +300,6 @@ namespace ExamSystem.Data
 
                     List<KnowledgeItem> pagerRule = JsonConvert.DeserializeObject<List<KnowledgeItem>>(info.Pager.PagerRule);
 
-                    Boolean isNeedImage = string.IsNullOrEmpty(info.Pager.PageImage) ? false : true;
-
                     ExamPaper examPaper = new ExamPaper()
                     {
                         ExamPaperID = info.Subject.SubjectCode + " - 1",
@@ -335,7 +333,7 @@ namespace ExamSystem.Data
                         {
                             Obj my_obj = objs[ints[k]];
                             if (Options.Count > 0 &&
-                                !Option.Contains(my_obj.ID))
+                                !optionsJson.Contains(my_obj.ID))
                             {
                                 continue;
                             }
@@ -511,8 +509,6 @@ namespace ExamSystem.Data
 
                         for (int i = 0; i < info.Question.Count; i++)
                         {
-                            Boolean isNeedImage = string.IsNullOrEmpty(info.Pager.PageImage) ? false : true;
-
                             ExamPaper examPaper = new ExamPaper()
                             {
                                 ExamPaperID = info.Subject.SubjectCode + " - " + (i + 1),
@@ -532,12 +528,12 @@ namespace ExamSystem.Data
                             examPaper.SubjectVersion = info.Subject.SubjectVersion;
                             List<ExamTopic> topicList = new List<ExamTopic>();
                             ///题目
-                            var v = info.Question[i];
+                            var objs = info.Question[i];
                             decimal totalScore = 0;
                             #region
-                            for (int j = 0; j < v.Count; j++)
+                            for (int j = 0; j < objs.Count; j++)
                             {
-                                Obj my_obj = v[j];
+                                Obj my_obj = objs[j];
 
                                 Boolean ExamImageBoolean = false;
                                 Byte[] ExamBytes = null;
@@ -705,8 +701,6 @@ namespace ExamSystem.Data
 
                         info.Question = _QuestionObjs;
 
-                        List<string> IDs = new List<string>();
-
                         decimal score = 0;
 
                         List<ExamTopic> topicList = new List<ExamTopic>();
@@ -714,8 +708,6 @@ namespace ExamSystem.Data
                         ExamPaper examPaper = null;
                         for (int i = 0; i < info.Question.Count; i++)
                         {
-
-                            Boolean isNeedImage = string.IsNullOrEmpty(info.Pager.PageImage) ? false : true;
 
                             if (i == 0)
                             {
@@ -841,7 +833,7 @@ namespace ExamSystem.Data
                                         };
                                         if (option != null)
                                         {
-                                            if (option.Choice.ToString().Contains(k.ToString()))
+                                            if (option.Choice.Contains(k.ToString()))
                                             {
                                                 _Option.SelectValue = true;
                                                 examTopic.CurState = 2;
@@ -984,8 +976,8 @@ namespace ExamSystem.Data
                 DataBaseConfig.CurExamTemp = examTemp;
                 if (_base.StartTime != null)
                 {
-                    DataBaseConfig.CurExamPaper = examPapers[0] as ExamPaper;
-                    (DataBaseConfig.CurExamPaper as ExamPaper).ExamStartTime = GetUnixTimeStamp(_base.StartTime.Value);
+                    DataBaseConfig.CurExamPaper = examPapers[0];
+                    DataBaseConfig.CurExamPaper.ExamStartTime = GetUnixTimeStamp(_base.StartTime.Value);
 
                 }
 
@@ -999,14 +991,12 @@ namespace ExamSystem.Data
                 + ",Version:" + Version
                 + ",Code:" + Code + ",ID:" + ID);
 
-            String Result = string.Empty;
-          
             Base _base = Api.Run(Language, Version, Code, ID);
 
             SaveLog.WriteLog("结果]" + JsonConvert.SerializeObject(_base));
             if (_base == null || !_base.Status)
             {
-                return Result;
+                return string.Empty;
             }
             return _base.Result;
         }
@@ -1138,7 +1128,6 @@ namespace ExamSystem.Data
                +",Language:"+ Language+ ",Version:"+ Version
                 );
 
-            String Result = string.Empty;
             Base _base = Api.Create(ExamID,Language,Version);
 
             SaveLog.WriteLog("结果]" + JsonConvert.SerializeObject(_base));
@@ -1153,7 +1142,6 @@ namespace ExamSystem.Data
         {
             SaveLog.WriteLog("Remove]ShortID:" + ShortID);
 
-            String Result = string.Empty;
             Base _base = Api.Remove(ShortID);
 
             SaveLog.WriteLog("结果]" + JsonConvert.SerializeObject(_base));
@@ -1168,13 +1156,12 @@ namespace ExamSystem.Data
         {
             SaveLog.WriteLog("Restart]ShortID:" + ShortID);
 
-            String Result = string.Empty;
             Base _base = Api.Restart(ShortID);
 
             SaveLog.WriteLog("结果]" + JsonConvert.SerializeObject(_base));
             if (_base == null || !_base.Status)
             {
-                return Result;
+                return string.Empty;
             }
             return _base.Data;
         }

@@ -98,7 +98,7 @@ namespace ExamSystem.Data
             height = 0;
             for (int i = 0; i < topic.OptionList.Count; i++)
             {
-                string Sontroltext = "";
+                string controlText = "";
                 if (topic.OptionType == 1 || topic.OptionType == 3)
                 {
                     // When IsNoChoice is set, types 1 to 5 add nothing, so the panel is left empty
@@ -109,17 +109,17 @@ namespace ExamSystem.Data
                     rb.Font = ControlsFont;
                     // Option text is letter-prefixed by index through ToExcelColName,
                     // HTML-decoded, and has br tags (escaped or plain) turned into line breaks.
-                    if (topic.OptionType == 1) Sontroltext = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
-                    if (topic.OptionType == 3) Sontroltext = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
+                    if (topic.OptionType == 1) controlText = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
+                    if (topic.OptionType == 3) controlText = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
                     rb.AutoSize = true;
                     rb.Width = panel.Width - 26;
                     rb.Left = 30;
                     // The line count is taken from the decoded text and used to reserve vertical
                     // space proportional to the number of lines.
-                    string[] str = Sontroltext.Split('\n');
+                    string[] lines = controlText.Split('\n');
                     // A single ampersand would be read as a mnemonic marker by the control and
                     // disappear, so it is doubled to show it literally.
-                    rb.Text = Sontroltext.Replace("&", "&&");
+                    rb.Text = controlText.Replace("&", "&&");
                     rb.Tag = topic.OptionList[i];
                     rb.Name = topic.OptionList[i].OptionID;
                     // Restores the saved selection so that returning to a question shows the
@@ -136,7 +136,7 @@ namespace ExamSystem.Data
                     // The height read here is the control's size before it is added to the panel.
                     // Multiplying by the line count approximates the space needed for multi-line
                     // options.
-                    height += rb.Height * str.Length;
+                    height += rb.Height * lines.Length;
                     panel.Controls.Add(rb);
 
                 }
@@ -147,12 +147,12 @@ namespace ExamSystem.Data
                     cb.BackColor = Color.Transparent;
 
                     cb.Font = ControlsFont;
-                    Sontroltext = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
+                    controlText = FileHelper.ToExcelColName(i) + ". " + HttpUtility.HtmlDecode(topic.OptionList[i].OptionValue).Replace(@"<br \/>", "\r\n").Replace("<br />", "\r\n");
                     cb.AutoSize = true;
                     cb.Width = panel.Width - 26;
                     cb.Left = 30;
-                    string[] str = Sontroltext.Split('\n');
-                    cb.Text = Sontroltext.Replace("&", "&&");
+                    string[] lines = controlText.Split('\n');
+                    cb.Text = controlText.Replace("&", "&&");
                     cb.Tag = topic.OptionList[i];
                     cb.Name = topic.OptionList[i].OptionID;
                     cb.Checked = topic.OptionList[i].SelectValue;
@@ -161,7 +161,7 @@ namespace ExamSystem.Data
                         cb.Top = height + ((i + 1) * 6);
                     }
 
-                    height += cb.Height * str.Length;
+                    height += cb.Height * lines.Length;
                     panel.Controls.Add(cb);
 
                 }
