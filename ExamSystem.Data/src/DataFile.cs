@@ -25,11 +25,11 @@ namespace ExamSystem.Data
         /// 将下载的试卷保存到考试服务器（相当于把试卷分发到服务器）
         /// IdNumber：考生身份证号码
         /// </summary>
-        public static void SaveExamineePaper(string examTempSubjectCode, ExamPaper paper, string IdNumber, string examineeID)
+        public static void SaveExamineePaper(string examTempSubjectCode, ExamPaper paper, string IdNumber, string examTempID)
         {
-            string strPath = GetExamineePaperPath(examTempSubjectCode, IdNumber, examineeID);
-            string strXml = EncrypHelper.EncryptDES(JsonConvert.SerializeObject(paper));
-            FileHelper.SaveFileStream(strXml, strPath);
+            string strPath = GetExamineePaperPath(examTempSubjectCode, IdNumber, examTempID);
+            string strJson = EncrypHelper.EncryptDES(JsonConvert.SerializeObject(paper));
+            FileHelper.SaveFileStream(strJson, strPath);
         }
 
         /// <summary>
@@ -85,11 +85,11 @@ namespace ExamSystem.Data
                 ids.Add(item.TitleID);
             }
 
-            var split = new DataCom();
-            split.SetUrl(SystemConfig.ObjectSystemConfigEntity.IP + ":" + SystemConfig.ObjectSystemConfigEntity.Port);
+            var dataCom = new DataCom();
+            dataCom.SetUrl(SystemConfig.ObjectSystemConfigEntity.IP + ":" + SystemConfig.ObjectSystemConfigEntity.Port);
 
             string strSendIds = string.Join(",", ids);
-            split.Distribution(temp.ExamTempID, strSendIds);
+            dataCom.Distribution(temp.ExamTempID, strSendIds);
 
             SaveLog.WriteLog("生成试卷：" + temp.ExamTempID + ",序号：" + strSendIds);
 
@@ -104,12 +104,12 @@ namespace ExamSystem.Data
             DataBaseConfig.CurExamPaper = paper;
             DataBaseConfig.CurExamPaper.ExamStartTime = curTime;
 
-            string strXml = JsonConvert.SerializeObject(paper);
+            string strJson = JsonConvert.SerializeObject(paper);
             if (!SystemConfig.ObjectSystemConfigEntity.IsDebug)
             {
-                strXml = EncrypHelper.EncryptDES(strXml);
+                strJson = EncrypHelper.EncryptDES(strJson);
             }
-            FileHelper.SaveFileStream(strXml, path);
+            FileHelper.SaveFileStream(strJson, path);
             #endregion
 
             return onlyFileName;
@@ -122,7 +122,6 @@ namespace ExamSystem.Data
         /// <param name="examinee"></param>
         public static void SaveExamineePaper(ExamTemp temp, Examinee examinee)
         {
-            string directoryPath = AppDomain.CurrentDomain.BaseDirectory + "Data\\";
             string path = GetExamineePaperPath(temp.ExamSubjectCode, examinee.ExamineeID, temp.ExamTempID);
             string writeString = JsonConvert.SerializeObject(DataBaseConfig.CurExamPaper);
             if (!SystemConfig.ObjectSystemConfigEntity.IsDebug)
@@ -142,8 +141,6 @@ namespace ExamSystem.Data
         public static void GetExamineePaper(ExamTemp temp, Examinee examinee)
         {
             string directoryPath = AppDomain.CurrentDomain.BaseDirectory + "Data\\";
-            //仅文件名
-            string onlyFileName = temp.ExamSubjectCode + examinee.ExamineeID + ".data";
             //包含地址的文件名
             string path = GetExamineePaperPath(temp.ExamSubjectCode, examinee.ExamineeID, temp.ExamTempID);
             #region 创建Data文件件
@@ -167,7 +164,7 @@ namespace ExamSystem.Data
             string path = GetExamineePaperPath(temp.ExamSubjectCode, examinee.ExamineeID, temp.ExamTempID);
 
             ///添加一个答卷数据
-            string dtkPath = DataBaseConfig.CurExamScore.AllAnswer;
+            string dtkData = DataBaseConfig.CurExamScore.AllAnswer;
 
             #region 创建Data文件件
             if (!FileHelper.DirectoryIsExists(directoryPath))
@@ -177,15 +174,15 @@ namespace ExamSystem.Data
             #endregion
 
             ///保存答案文件
-            FileHelper.SaveFileStream(dtkPath, path.Replace(".data", "_dtk.data"));
+            FileHelper.SaveFileStream(dtkData, path.Replace(".data", "_dtk.data"));
             ///保存考题文件
-            string strXml = JsonConvert.SerializeObject(DataBaseConfig.CurExamPaper);
+            string strJson = JsonConvert.SerializeObject(DataBaseConfig.CurExamPaper);
             if (!SystemConfig.ObjectSystemConfigEntity.IsDebug)
             {
-                strXml = EncrypHelper.EncryptDES(strXml);
+                strJson = EncrypHelper.EncryptDES(strJson);
             }
 
-            FileHelper.SaveFileStream(strXml, path.Replace(".data", "_kt.data"));
+            FileHelper.SaveFileStream(strJson, path.Replace(".data", "_kt.data"));
 
             ///删除DATA文件
             File.Delete(path);
@@ -245,27 +242,27 @@ namespace ExamSystem.Data
         /// <returns>随机试题</returns>
         public static List<ExamTopic> CreateRandomTopicNotUseSort(ExamPaper paper)
         {
-            var _indexList = new List<ExamTopic>();
+            var newTopicList = new List<ExamTopic>();
             List<ExamTopic> list = paper.TopicList;
-            List<int> ilist = GetRandomInts(list.Count);
-            for (int i = 0; i < ilist.Count; i++)
+            List<int> randomIndexes = GetRandomInts(list.Count);
+            for (int i = 0; i < randomIndexes.Count; i++)
             {
                 //是否打乱题目的顺序
                 if (paper.IsShuffle)
                 {
                     ///专业科目（带套数）需要随机打乱题目，而通用科目（带套数）无需随机打乱题目
-                    var topic = list[ilist[i]];
+                    var topic = list[randomIndexes[i]];
                     topic.OptionList = CreateRandomOptionNotUseSort(topic);
-                    _indexList.Add(topic);
+                    newTopicList.Add(topic);
                 }
                 else
                 {
                     var topic = list[i];
                     topic.OptionList = CreateRandomOptionNotUseSort(topic);
-                    _indexList.Add(topic);
+                    newTopicList.Add(topic);
                 }
             }
-            return _indexList;
+            return newTopicList;
         }
 
         private static readonly Random RandomInts = new Random();
@@ -278,10 +275,10 @@ namespace ExamSystem.Data
         public static List<int> GetRandomInts(int largeInt)
         {
             List<int> items = new List<int>();
-            var tick = RandomInts;
+            var random = RandomInts;
             while (items.Count < largeInt)
             {
-                int ranInt = tick.Next(0, largeInt);
+                int ranInt = random.Next(0, largeInt);
                 if (!items.Contains(ranInt))
                 {
                     items.Add(ranInt);
@@ -297,14 +294,14 @@ namespace ExamSystem.Data
         /// <returns>随机答案</returns>
         public static List<ExamTopicOption> CreateRandomOptionNotUseSort(ExamTopic topic)
         {
-            var _indexList = new List<ExamTopicOption>();
+            var newOptionList = new List<ExamTopicOption>();
             List<ExamTopicOption> list = topic.OptionList;
-            List<int> ilist = GetRandomInts(list.Count);
-            for (int i = 0; i < ilist.Count; i++)
+            List<int> randomIndexes = GetRandomInts(list.Count);
+            for (int i = 0; i < randomIndexes.Count; i++)
             {
-                _indexList.Add(list[ilist[i]]);
+                newOptionList.Add(list[randomIndexes[i]]);
             }
-            return _indexList;
+            return newOptionList;
         }
 
         /// <summary>
@@ -362,9 +359,9 @@ namespace ExamSystem.Data
 
             JArray jArray;
             ExamScoreTopic scoredTopic;
-            bool bResult;
+            bool allOptionsMatch;
             ExamScoreAnswerTopic scoreATopic;
-            bool b;
+            bool isCorrect;
 
             foreach (var topic in paper.TopicList)
             {
@@ -380,29 +377,29 @@ namespace ExamSystem.Data
                     || topic.OptionType == 2
                     || topic.OptionType == 3)
                 {
-                    bResult = true;
+                    allOptionsMatch = true;
                     foreach (var op in topic.OptionList)
                     {
                         if (op.SelectValue == op.CorrectValue)
                             continue;
                         else
                         {
-                            bResult = false;
+                            allOptionsMatch = false;
                             break;
                         }
                     }
-                    scoredTopic.ExamerTopicScore = bResult ? topic.TopicScore : decimal.Zero;
+                    scoredTopic.ExamerTopicScore = allOptionsMatch ? topic.TopicScore : decimal.Zero;
                 }
 
                 //填空题
                 if (topic.OptionType == 4)
                 {
-                    b = true;
+                    isCorrect = true;
                     if (topic.OptionList[0].FillInValue == null || topic.OptionList[0].FillInValue.Trim().ToLower() != topic.OptionList[0].FillCorrectValue.Trim().ToLower())
                     {
-                        b = false;
+                        isCorrect = false;
                     }
-                    scoredTopic.ExamerTopicScore = b ? topic.TopicScore : decimal.Zero; 
+                    scoredTopic.ExamerTopicScore = isCorrect ? topic.TopicScore : decimal.Zero; 
                 }
                 //问答题
                 if (topic.OptionType == 5)
@@ -420,27 +417,27 @@ namespace ExamSystem.Data
                 //多项拖拽
                 if (topic.OptionType == 6)
                 {
-                    b = true;
+                    isCorrect = true;
                     if (topic.OptionList[0].FillInValue == null || topic.OptionList[0].FillInValueNew == null
                     || topic.OptionList[0].FillInValueNew.Trim().ToLower() != topic.OptionList[0].FillCorrectValue.Trim().ToLower())
                     {
-                        b = false;
+                        isCorrect = false;
                     }
-                    scoredTopic.ExamerTopicScore = b ? topic.TopicScore : decimal.Zero;
+                    scoredTopic.ExamerTopicScore = isCorrect ? topic.TopicScore : decimal.Zero;
                 }
                 //单选拖拽、图片拖拽
                 if (topic.OptionType == 7 || topic.OptionType == 8)
                 {
-                    b = false;
+                    isCorrect = false;
                     try
                     {
-                        b = bool.Parse(topic.OptionList[0].FillInValueNew.Trim().ToLower());
+                        isCorrect = bool.Parse(topic.OptionList[0].FillInValueNew.Trim().ToLower());
                     }
                     catch 
                     { 
                     
                     }
-                    scoredTopic.ExamerTopicScore = b ? topic.TopicScore : decimal.Zero; 
+                    scoredTopic.ExamerTopicScore = isCorrect ? topic.TopicScore : decimal.Zero; 
                 }
 
 
@@ -473,7 +470,7 @@ namespace ExamSystem.Data
                         {
                             if (optionList[ci].FillInValueNew != null)
                             {
-                                innerValue = optionList[ci].FillInValueNew.ToString();
+                                innerValue = optionList[ci].FillInValueNew;
                             }
                             else
                             {
@@ -496,8 +493,7 @@ namespace ExamSystem.Data
                         list.Add(ci.ToString());
                     }
                 }
-                string choice = string.Join(",", list.ToArray());
-                jObj["Choice"] = choice;
+                jObj["Choice"] = string.Join(",", list.ToArray());
                 jArray.Add(jObj);
             }
             score.AllAnswer = JsonConvert.SerializeObject(jArray);
@@ -733,7 +729,7 @@ namespace ExamSystem.Data
                 tableScore1.TotalWidth = 400;
 
                 PdfPCell cell201 = new PdfPCell(new Phrase("考试情况", fontWhiteColor));
-                cell201.HorizontalAlignment = 0;
+                cell201.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell201.BackgroundColor = BaseColor.BLACK;
                 cell201.PaddingLeft = 5;
                 tableScore1.AddCell(cell201);
@@ -807,9 +803,9 @@ namespace ExamSystem.Data
                 tableScore4.SetWidths(new int[] { 350 });
                 tableScore4.TotalWidth = 400;
 
-                string op = score.ExamerScore >= score.PassedScore ? "合格" : "不合格";
+                string passText = score.ExamerScore >= score.PassedScore ? "合格" : "不合格";
 
-                PdfPCell cell401 = new PdfPCell(new Phrase("你的分数：" + score.ExamerScore.ToString() + "    考试成绩：" + op, songti));
+                PdfPCell cell401 = new PdfPCell(new Phrase("你的分数：" + score.ExamerScore.ToString() + "    考试成绩：" + passText, songti));
                 cell401.PaddingTop = 5;
                 cell401.PaddingBottom = 5;
                 cell401.BorderWidthTop = 0;
@@ -1158,7 +1154,7 @@ namespace ExamSystem.Data
                 tableScore1.TotalWidth = 400;
 
                 PdfPCell cell201 = new PdfPCell(new Phrase("考试情况", fontWhiteColor));
-                cell201.HorizontalAlignment = 0;
+                cell201.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell201.BackgroundColor = BaseColor.BLACK;
                 cell201.PaddingLeft = 5;
                 tableScore1.AddCell(cell201);
@@ -1233,9 +1229,9 @@ namespace ExamSystem.Data
                 tableScore4.SetWidths(new int[] { 350 });
                 tableScore4.TotalWidth = 400;
 
-                string op = score.ExamerScore >= score.PassedScore ? "合格" : "不合格";
+                string passText = score.ExamerScore >= score.PassedScore ? "合格" : "不合格";
 
-                PdfPCell cell401 = new PdfPCell(new Phrase("你的成绩：" + score.ExamerScore.ToString() + "    考试成绩：" + op, songti));
+                PdfPCell cell401 = new PdfPCell(new Phrase("你的成绩：" + score.ExamerScore.ToString() + "    考试成绩：" + passText, songti));
                 cell401.PaddingTop = 5;
                 cell401.PaddingBottom = 5;
                 cell401.BorderWidthTop = 0;
